@@ -1,4 +1,7 @@
+using System;
 using System.Drawing;
+using System.Linq;
+using System.Reflection;
 using System.IO;
 using System.IO.IsolatedStorage;
 using System.Windows.Forms;
@@ -126,6 +129,121 @@ namespace Tests
             ((Button)Find("buttonReset")).PerformClick();
             form.Sift(new clsSiftCommand(clsSiftCommand.Command.hide, clsSiftCommand.Operation.between, "9", "33"), 2);
             Assert.Equal("Bob Dan", Visible(0));
+        }
+
+        /// <summary>
+        /// Clicks Pivot; picks the layout in frmPivotChoice and acts on frmPivot once it shows.
+        /// </summary>
+        void Pivot(string layout, Action<frmPivot, DataGridView> act)
+        {
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += (sender, e) =>
+            {
+                frmPivotChoice choice = Application.OpenForms.OfType<frmPivotChoice>().FirstOrDefault();
+                frmPivot pivot = Application.OpenForms.OfType<frmPivot>().FirstOrDefault();
+                if (choice != null && choice.Visible)
+                {
+                    ((RadioButton)choice.Controls[layout]).Checked = true;
+                    ((Button)choice.Controls["btnSelect"]).PerformClick();
+                }
+                else if (pivot != null && pivot.Visible)
+                {
+                    timer.Stop();
+                    act(pivot, (DataGridView)pivot.Controls["dataGridViewPivot"]);
+                }
+            };
+            timer.Start();
+            ((Button)Find("buttonPivot")).PerformClick();
+            timer.Dispose();
+        }
+
+        static void Click(object form, string handler, object args)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, args });
+        }
+
+        void OpenTeams()
+        {
+            Open("dept,role\nA,x\nA,y\nB,x\nA,x\nC,z\n", ",", true, false, "");
+            ((ComboBox)Find("comboColumn2")).SelectedIndex = 1;
+        }
+
+        [Fact]
+        public void PivotHidesTheRowsOfTheMarkedPairs()
+        {
+            OpenTeams();
+            string title = null;
+            Pivot("rbtList", (pivot, grid) =>
+            {
+                title = pivot.Text;
+                // the Count cells of (A, x) and (B, x); a click on a key cell marks nothing
+                Click(pivot, "dataGridViewPivot_CellClick", new DataGridViewCellEventArgs(2, 0));
+                Click(pivot, "dataGridViewPivot_CellClick", new DataGridViewCellEventArgs(2, 2));
+                Click(pivot, "dataGridViewPivot_CellClick", new DataGridViewCellEventArgs(0, 1));
+                ((Button)pivot.Controls["buttonHide"]).PerformClick();
+            });
+            Assert.Equal("Pivot table: dept vs role (m:n)", title);
+            Assert.Equal("A C", Visible(0));
+            Assert.StartsWith("2/5 (", Counter);
+        }
+
+        [Fact]
+        public void PivotTableCopiesAsCsvAndDoneChangesNothing()
+        {
+            OpenTeams();
+            Pivot("rbtMatrix", (pivot, grid) =>
+            {
+                ((Button)pivot.Controls["buttonCopy"]).PerformClick();
+                ((Button)pivot.Controls["buttonDone"]).PerformClick();
+            });
+            Assert.Equal("\"\";\"A\";\"B\";\"C\"\n\"x\";\"2\";\"1\";\"\"\n\"y\";\"1\";\"\";\"\"\n\"z\";\"\";\"\";\"1\"\n",
+                Clipboard.GetText().Replace("\r", ""));
+            Assert.Equal("A A B A C", Visible(0));
+
+            Pivot("rbtUniques", (pivot, grid) =>
+            {
+                Assert.Equal(new object[] { "A", 3, 2, "x", "y" }, grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Click(pivot, "dataGridViewPivot_CellClick", new DataGridViewCellEventArgs(1, 0));
+                ((Button)pivot.Controls["buttonHide"]).PerformClick();
+            });
+            Assert.Equal("B C", Visible(0));
+        }
+
+        [Fact]
+        public void BookmarksSortByNumberOrTextBothWays()
+        {
+            Open(string.Join("\n", Enumerable.Range(1, 12).Select(i => "r" + (13 - i) % 5)), ",", false, false, "");
+            foreach (int row in new[] { 9, 1, 8 })
+            {
+                Grid.CurrentCell = Grid.Rows[row].Cells[0];
+                ((Button)Find("buttonBookmark")).PerformClick();
+            }
+            ListView bookmarks = (ListView)Find("listViewBookmarks");
+            Func<int, string> order = column => string.Join(" ", bookmarks.Items.Cast<ListViewItem>().Select(i => i.SubItems[column].Text));
+            Click(form, "listViewBookmarks_ColumnClick", new ColumnClickEventArgs(0));
+            Assert.Equal("2 9 10", order(0));
+            Click(form, "listViewBookmarks_ColumnClick", new ColumnClickEventArgs(0));
+            Assert.Equal("10 9 2", order(0));
+            Click(form, "listViewBookmarks_ColumnClick", new ColumnClickEventArgs(1));
+            Assert.Equal("r1 r3 r4", order(1));
+            Click(form, "listViewBookmarks_ColumnClick", new ColumnClickEventArgs(1));
+            Assert.Equal("r4 r3 r1", order(1));
+
+            // a double click makes the bookmarked row current
+            bookmarks.Items[2].Selected = true;
+            Click(form, "listViewBookmarks_DoubleClick", EventArgs.Empty);
+            Assert.Equal(1, Grid.CurrentCell.RowIndex);
+        }
+
+        [Fact]
+        public void GenerateWritesALinePerVisibleRow()
+        {
+            OpenPeople();
+            form.Sift(new clsSiftCommand(clsSiftCommand.Command.hide, clsSiftCommand.Operation.smaller, "C"), 0);
+            Find("textTemplate").Text = "{row}. {1} ({3}) {x}";
+            ((Button)Find("buttonGenerate")).PerformClick();
+            Assert.Equal("3. Cid (33) {x}\n4. Dan (abc) {x}\n5. Eve (9) {x}\n", Clipboard.GetText().Replace("\r", ""));
         }
 
         [Fact]

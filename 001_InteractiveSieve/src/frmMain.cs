@@ -11,7 +11,8 @@ namespace InteractiveSieve
 {
     /// <summary>
     /// Main window: opens a delimited text file into the grid with the settings held in clsConfig,
-    /// and hides, reveals or colours its rows with the sift bar.
+    /// hides, reveals or colours its rows with the sift bar or a pivot table, keeps bookmarks and
+    /// generates text from the visible rows.
     /// </summary>
     public class frmMain : Form
     {
@@ -42,6 +43,14 @@ namespace InteractiveSieve
         private Button buttonColor;
         private Button buttonInvert;
         private Button buttonReset;
+        private ComboBox comboColumn2;
+        private Button buttonPivot;
+        private Button buttonBookmark;
+        private TextBox textTemplate;
+        private Button buttonGenerate;
+        private ListView listViewBookmarks;
+        private ColumnHeader columnRow;
+        private ColumnHeader columnText;
         private StatusStrip statusStrip;
         private ToolStripStatusLabel labelRows;
 
@@ -119,16 +128,19 @@ namespace InteractiveSieve
             }
             dataGridView.Rows.Clear();
             dataGridView.ColumnCount = columns;
+            listViewBookmarks.Items.Clear();
             comboColumn.Items.Clear();
+            comboColumn2.Items.Clear();
             for (int i = 0; i < columns; i++)
             {
                 dataGridView.Columns[i].HeaderText = (config.headerRow && i < rows[0].Length) ? rows[0][i] : (i + 1).ToString();
                 comboColumn.Items.Add(dataGridView.Columns[i].HeaderText);
+                comboColumn2.Items.Add(dataGridView.Columns[i].HeaderText);
             }
             if (config.headerRow && rows.Count > 0) rows.RemoveAt(0);
             foreach (string[] row in rows)
                 dataGridView.Rows.Add(row);
-            if (columns > 0) comboColumn.SelectedIndex = 0;
+            if (columns > 0) comboColumn.SelectedIndex = comboColumn2.SelectedIndex = 0;
             rowCounter = new cRowCounter(labelRows, dataGridView.RowCount);
             Text = "InteractiveSieve - " + fileName;
         }
@@ -223,6 +235,8 @@ namespace InteractiveSieve
                     row.DefaultCellStyle.BackColor = sc.color;
             }
             dataGridView.Suspended = false;
+            // a new back colour alone does not repaint the rows
+            dataGridView.Invalidate();
             rowCounter.ShowElapsed(watch.Elapsed);
             return "";
         }
@@ -273,7 +287,142 @@ namespace InteractiveSieve
                 row.DefaultCellStyle.BackColor = Color.Empty;
             }
             dataGridView.Suspended = false;
+            dataGridView.Invalidate();
             rowCounter.Reset();
+        }
+
+        /// <summary>
+        /// Counts the visible rows by their (first column, second column) values, shows the counts
+        /// in frmPivot and then hides or colours the visible rows of the pairs selected there.
+        /// </summary>
+        private void buttonPivot_Click(object sender, EventArgs e)
+        {
+            int column1 = comboColumn.SelectedIndex, column2 = comboColumn2.SelectedIndex;
+            if (column1 < 0 || column2 < 0) return;
+            frmPivot fp = new frmPivot();
+            fp.pivotTable = new Dictionary<string, Dictionary<string, int>>();
+            foreach (DataGridViewRow row in dataGridView.Rows)
+            {
+                if (!row.Visible) continue;
+                string key1 = Convert.ToString(row.Cells[column1].Value), key2 = Convert.ToString(row.Cells[column2].Value);
+                if (!fp.pivotTable.ContainsKey(key1)) fp.pivotTable.Add(key1, new Dictionary<string, int>());
+                int count;
+                fp.pivotTable[key1].TryGetValue(key2, out count);
+                fp.pivotTable[key1][key2] = count + 1;
+            }
+            fp.columnHeader1 = dataGridView.Columns[column1].HeaderText;
+            fp.columnHeader2 = dataGridView.Columns[column2].HeaderText;
+            fp.ShowDialog();
+            clsPivotCommand command = fp.command;
+            fp.Dispose();
+            if (command.command == clsPivotCommand.Command.none) return;
+
+            Stopwatch watch = Stopwatch.StartNew();
+            dataGridView.Suspended = true;
+            foreach (DataGridViewRow row in dataGridView.Rows)
+            {
+                if (!row.Visible) continue;
+                string key1 = Convert.ToString(row.Cells[column1].Value), key2 = Convert.ToString(row.Cells[column2].Value);
+                if (!command.selected.Contains(new KeyValuePair<string, string>(key1, key2)) &&
+                    !command.selected.Contains(new KeyValuePair<string, string>(key1, null))) continue;
+                if (command.command == clsPivotCommand.Command.hide)
+                {
+                    row.Visible = false;
+                    rowCounter.HideRow(true);
+                }
+                else
+                    row.DefaultCellStyle.BackColor = command.color;
+            }
+            dataGridView.Suspended = false;
+            // a new back colour alone does not repaint the rows
+            dataGridView.Invalidate();
+            rowCounter.ShowElapsed(watch.Elapsed);
+        }
+
+        private void buttonBookmark_Click(object sender, EventArgs e)
+        {
+            if (dataGridView.CurrentRow == null) return;
+            List<string> cells = new List<string>();
+            foreach (DataGridViewCell cell in dataGridView.CurrentRow.Cells)
+                cells.Add(Convert.ToString(cell.Value));
+            listViewBookmarks.Items.Add(new ListViewItem(new string[] {
+                (dataGridView.CurrentRow.Index + 1).ToString(), string.Join(separator.ToString(), cells) }));
+        }
+
+        /// <summary>
+        /// Sorts on the clicked column; a second click on the same column reverses the order.
+        /// </summary>
+        private void listViewBookmarks_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            ColumnSorterBookmarks sorter = listViewBookmarks.ListViewItemSorter as ColumnSorterBookmarks;
+            if (sorter != null && sorter.CurrentColumn == e.Column)
+                sorter.order = (sorter.order == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
+            else
+            {
+                sorter = new ColumnSorterBookmarks();
+                sorter.CurrentColumn = e.Column;
+                listViewBookmarks.ListViewItemSorter = sorter;
+            }
+            listViewBookmarks.Sort();
+        }
+
+        private void listViewBookmarks_DoubleClick(object sender, EventArgs e)
+        {
+            if (listViewBookmarks.SelectedItems.Count == 0) return;
+            DataGridViewRow row = dataGridView.Rows[int.Parse(listViewBookmarks.SelectedItems[0].Text) - 1];
+            if (row.Visible) dataGridView.CurrentCell = row.Cells[0];
+        }
+
+        private void buttonGenerate_Click(object sender, EventArgs e)
+        {
+            string text = Generate(textTemplate.Text);
+            if (text != "") Clipboard.SetText(text);
+        }
+
+        /// <summary>
+        /// One line per visible row from the template: {row} is the row number, {N} is column N
+        /// (1-based), the rest is literal text.
+        /// </summary>
+        internal string Generate(string template)
+        {
+            List<clsGenerateVariable> variables = new List<clsGenerateVariable>();
+            int last = 0;
+            foreach (Match m in Regex.Matches(template, @"\{(row|\d+)\}"))
+            {
+                variables.Add(TextVariable(template.Substring(last, m.Index - last)));
+                clsGenerateVariable variable = new clsGenerateVariable();
+                if (m.Groups[1].Value == "row")
+                    variable.type = clsGenerateVariable.Type.row;
+                else
+                {
+                    variable.type = clsGenerateVariable.Type.column;
+                    variable.column = int.Parse(m.Groups[1].Value);
+                }
+                variables.Add(variable);
+                last = m.Index + m.Length;
+            }
+            variables.Add(TextVariable(template.Substring(last)));
+            StringBuilder sb = new StringBuilder();
+            foreach (DataGridViewRow row in dataGridView.Rows)
+            {
+                if (!row.Visible) continue;
+                foreach (clsGenerateVariable variable in variables)
+                {
+                    if (variable.type == clsGenerateVariable.Type.text) sb.Append(variable.text);
+                    else if (variable.type == clsGenerateVariable.Type.row) sb.Append(row.Index + 1);
+                    else if (variable.column >= 1 && variable.column <= row.Cells.Count) sb.Append(row.Cells[variable.column - 1].Value);
+                }
+                sb.AppendLine();
+            }
+            return sb.ToString();
+        }
+
+        static clsGenerateVariable TextVariable(string text)
+        {
+            clsGenerateVariable variable = new clsGenerateVariable();
+            variable.type = clsGenerateVariable.Type.text;
+            variable.text = text;
+            return variable;
         }
 
         #region Windows Form Designer generated code
@@ -322,6 +471,14 @@ namespace InteractiveSieve
             this.buttonColor = new System.Windows.Forms.Button();
             this.buttonInvert = new System.Windows.Forms.Button();
             this.buttonReset = new System.Windows.Forms.Button();
+            this.comboColumn2 = new System.Windows.Forms.ComboBox();
+            this.buttonPivot = new System.Windows.Forms.Button();
+            this.buttonBookmark = new System.Windows.Forms.Button();
+            this.textTemplate = new System.Windows.Forms.TextBox();
+            this.buttonGenerate = new System.Windows.Forms.Button();
+            this.listViewBookmarks = new System.Windows.Forms.ListView();
+            this.columnRow = new System.Windows.Forms.ColumnHeader();
+            this.columnText = new System.Windows.Forms.ColumnHeader();
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.labelRows = new System.Windows.Forms.ToolStripStatusLabel();
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView)).BeginInit();
@@ -429,6 +586,11 @@ namespace InteractiveSieve
             this.panelSift.Controls.Add(this.buttonColor);
             this.panelSift.Controls.Add(this.buttonInvert);
             this.panelSift.Controls.Add(this.buttonReset);
+            this.panelSift.Controls.Add(this.comboColumn2);
+            this.panelSift.Controls.Add(this.buttonPivot);
+            this.panelSift.Controls.Add(this.buttonBookmark);
+            this.panelSift.Controls.Add(this.textTemplate);
+            this.panelSift.Controls.Add(this.buttonGenerate);
             this.panelSift.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelSift.Name = "panelSift";
             this.panelSift.TabIndex = 2;
@@ -481,6 +643,58 @@ namespace InteractiveSieve
             this.buttonReset.Text = "Reset";
             this.buttonReset.Click += new System.EventHandler(this.buttonReset_Click);
             // 
+            // comboColumn2
+            // 
+            this.comboColumn2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboColumn2.Name = "comboColumn2";
+            // 
+            // buttonPivot
+            // 
+            this.buttonPivot.Name = "buttonPivot";
+            this.buttonPivot.Text = "Pivot";
+            this.buttonPivot.Click += new System.EventHandler(this.buttonPivot_Click);
+            // 
+            // buttonBookmark
+            // 
+            this.buttonBookmark.Name = "buttonBookmark";
+            this.buttonBookmark.Text = "Bookmark";
+            this.buttonBookmark.Click += new System.EventHandler(this.buttonBookmark_Click);
+            // 
+            // textTemplate
+            // 
+            this.textTemplate.Name = "textTemplate";
+            this.textTemplate.Size = new System.Drawing.Size(200, 20);
+            this.textTemplate.Text = "{row}: {1}";
+            // 
+            // buttonGenerate
+            // 
+            this.buttonGenerate.Name = "buttonGenerate";
+            this.buttonGenerate.Text = "Generate";
+            this.buttonGenerate.Click += new System.EventHandler(this.buttonGenerate_Click);
+            // 
+            // listViewBookmarks
+            // 
+            this.listViewBookmarks.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.columnRow,
+            this.columnText});
+            this.listViewBookmarks.Dock = System.Windows.Forms.DockStyle.Right;
+            this.listViewBookmarks.FullRowSelect = true;
+            this.listViewBookmarks.MultiSelect = false;
+            this.listViewBookmarks.Name = "listViewBookmarks";
+            this.listViewBookmarks.Size = new System.Drawing.Size(250, 400);
+            this.listViewBookmarks.View = System.Windows.Forms.View.Details;
+            this.listViewBookmarks.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.listViewBookmarks_ColumnClick);
+            this.listViewBookmarks.DoubleClick += new System.EventHandler(this.listViewBookmarks_DoubleClick);
+            // 
+            // columnRow
+            // 
+            this.columnRow.Text = "Row";
+            // 
+            // columnText
+            // 
+            this.columnText.Text = "Text";
+            this.columnText.Width = 180;
+            // 
             // statusStrip
             // 
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -497,6 +711,7 @@ namespace InteractiveSieve
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(900, 560);
             this.Controls.Add(this.dataGridView);
+            this.Controls.Add(this.listViewBookmarks);
             this.Controls.Add(this.panelSift);
             this.Controls.Add(this.panelFile);
             this.Controls.Add(this.statusStrip);

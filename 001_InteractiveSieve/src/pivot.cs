@@ -259,14 +259,14 @@ namespace InteractiveSieve
                     // Column 0 holds the row keys. Its empty Name marks it as not being an outer
                     // key.
                     dataGridViewPivot.Columns.Add("", "");
-                    dataGridViewPivot.Columns[0].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                    dataGridViewPivot.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     int i = 1;
                     foreach (string col in _columnHeader2)
                     {
                         // The column Name is the outer key. SetSelected reads it back from here.
                         dataGridViewPivot.Columns.Add(col, col);
                         dataGridViewPivot.Columns[i].HeaderCell.Style.Alignment=DataGridViewContentAlignment.MiddleRight;
-                        dataGridViewPivot.Columns[i++].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                        dataGridViewPivot.Columns[i++].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     }
                     foreach (string row in _rowHeader)
                     {
@@ -296,13 +296,13 @@ namespace InteractiveSieve
             {
                 dataGridViewPivot.Columns.Add(columnHeader1, columnHeader1);
                 dataGridViewPivot.Columns[0].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[0].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add(columnHeader2, columnHeader2);
                 dataGridViewPivot.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[1].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add("Count", "Count");
                 dataGridViewPivot.Columns[2].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[2].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 // One row per (outer, inner) pair, so the row count equals the total number of
                 // pairs.
                 foreach (string col in pivotTable.Keys)
@@ -322,19 +322,19 @@ namespace InteractiveSieve
             {
                 dataGridViewPivot.Columns.Add(columnHeader1, columnHeader1);
                 dataGridViewPivot.Columns[0].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[0].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add("Count", "Count");
                 dataGridViewPivot.Columns[1].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[1].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[1].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add("Uniques", "Uniques");
                 dataGridViewPivot.Columns[2].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[2].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[2].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add("Minimum", "Minimum");
                 dataGridViewPivot.Columns[3].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[3].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[3].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 dataGridViewPivot.Columns.Add("Maximum", "Maximum");
                 dataGridViewPivot.Columns[4].HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
-                dataGridViewPivot.Columns[4].CellTemplate.Style.Alignment = DataGridViewContentAlignment.MiddleRight;
+                dataGridViewPivot.Columns[4].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                 foreach (string col in pivotTable.Keys)
                 {
                     int n = dataGridViewPivot.Rows.Add();
