@@ -8,7 +8,7 @@ namespace Tests
         static string List(string arguments)
         {
             string data = Path.GetTempFileName();
-            File.WriteAllText(data, "machine\t.\nshare\tPublic\nace\t0\t3\t1200a9\tEveryone\nace\t1\t0\t1f01ff\tOFFICE\\Guest\n" +
+            File.WriteAllText(data, "machine\t.\nshare\tOpen\tnulldacl\nshare\tPublic\nace\t0\t3\t1200a9\tEveryone\nace\t1\t0\t1f01ff\tOFFICE\\Guest\n" +
                 "share\tBob's \\data\nace\t0\t0\t1301bf\tOFFICE\\Bob\nace\t0\t0\t120089\tOFFICE\\Auditor\n" +
                 "machine\tother\nshare\tElsewhere\nmachine\tlocked\trefuse\n");
             string output;
@@ -20,7 +20,9 @@ namespace Tests
         [Fact]
         public void ListsEverySharesAces()
         {
-            Assert.Equal("Share = \\\\.\\Public\n" +
+            Assert.Equal("Share = \\\\.\\Open\n" +
+                " No DACL: Everyone has full access\n" +
+                "Share = \\\\.\\Public\n" +
                 " AceType = Allow, AceFlags = 3, AccessMask = Read, Trustee Name = Everyone\n" +
                 " AceType = Deny, AceFlags = 0, AccessMask = Full Control, Trustee Name = OFFICE\\Guest\n" +
                 "Share = \\\\.\\Bob's \\data\n" +

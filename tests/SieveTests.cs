@@ -108,6 +108,20 @@ namespace Tests
         }
 
         [Fact]
+        public void SuspendedGridTakesTwoChangesToOneRow()
+        {
+            OpenPeople();
+            DataGridViewEx grid = (DataGridViewEx)Grid;
+            grid.ClearSelection();
+            grid.Refresh();
+            grid.Suspended = true;
+            grid.Rows[1].Selected = true;
+            grid.Rows[1].Selected = false;
+            grid.Suspended = false;
+            Assert.False(grid.Rows[1].Selected);
+        }
+
+        [Fact]
         public void BadRegexShowsItsMessageAndSiftsNothing()
         {
             OpenPeople();

@@ -42,8 +42,7 @@ namespace InteractiveSieve
             }
             else if (this.Rows[rowIndex].Displayed)
             {
-                // Add throws if the same row changes twice while suspended.
-                this.displayedRowsToRedraw.Add(rowIndex, e); // save for later redraw
+                this.displayedRowsToRedraw[rowIndex] = e; // save for later redraw; a later change replaces an earlier one
             }
             else if (e.StateChanged == DataGridViewElementStates.Visible && e.Row.Visible)
             {

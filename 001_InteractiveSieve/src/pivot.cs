@@ -458,7 +458,7 @@ namespace InteractiveSieve
         }
         /// <summary>
         /// Builds the visible grid as semicolon-separated text with every field in double quotes: a
-        /// header line, then one line per row. Null cells become "".
+        /// header line, then one line per row, with quotes inside a field doubled. Null cells become "".
         /// </summary>
         private string TableToCSV()
         {
@@ -467,9 +467,9 @@ namespace InteractiveSieve
             foreach (DataGridViewColumn col in dataGridViewPivot.Columns)
             {
                 if (sbl.Length == 0)
-                    sbl.AppendFormat("\"{0}\"", col.HeaderText);
+                    sbl.AppendFormat("\"{0}\"", col.HeaderText.Replace("\"", "\"\""));
                 else
-                    sbl.AppendFormat(";\"{0}\"", col.HeaderText);
+                    sbl.AppendFormat(";\"{0}\"", col.HeaderText.Replace("\"", "\"\""));
             }
             sb.AppendLine(sbl.ToString());
             foreach (DataGridViewRow row in dataGridViewPivot.Rows)
@@ -478,9 +478,9 @@ namespace InteractiveSieve
                 foreach (DataGridViewCell cell in row.Cells)
                 {
                     if (sbl.Length == 0)
-                        sbl.AppendFormat("\"{0}\"", cell.Value);
+                        sbl.AppendFormat("\"{0}\"", Convert.ToString(cell.Value).Replace("\"", "\"\""));
                     else
-                        sbl.AppendFormat(";\"{0}\"", cell.Value);
+                        sbl.AppendFormat(";\"{0}\"", Convert.ToString(cell.Value).Replace("\"", "\"\""));
                 }
                 sb.AppendLine(sbl.ToString());
             }

@@ -84,8 +84,11 @@ namespace ListSharesSecurityWithWMI
 						ManagementBaseObject descriptor = (ManagementBaseObject)mbo["Descriptor"];
 						// extract DACL
 						ManagementBaseObject[] dacl = (ManagementBaseObject[])descriptor["DACL"];
+						// a null DACL grants everyone full access
+						if (dacl == null)
+							Console.WriteLine (" No DACL: Everyone has full access");
 						// for each ACE
-						foreach (ManagementBaseObject ace in dacl) {
+						else foreach (ManagementBaseObject ace in dacl) {
 							// extract Trustee
 							ManagementBaseObject trustee = (ManagementBaseObject)ace["Trustee"];
 							// display results

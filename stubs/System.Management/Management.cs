@@ -45,6 +45,8 @@ namespace System.Management
                 else if (current && f[0] == "share")
                 {
                     share = new ManagementObject("Name", f[1]);
+                    if (f.Length > 2 && f[2] == "nulldacl")
+                        share.dacl = null;
                     shares.Add(share);
                 }
                 else if (current && f[0] == "ace")
@@ -142,7 +144,7 @@ namespace System.Management
             if (methodName != "GetSecurityDescriptor")
                 throw new NotSupportedException(methodName);
             return new ManagementBaseObject("ReturnValue", 0u,
-                "Descriptor", new ManagementBaseObject("DACL", dacl.ToArray()));
+                "Descriptor", new ManagementBaseObject("DACL", dacl == null ? null : dacl.ToArray()));
         }
     }
 }
