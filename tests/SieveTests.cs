@@ -113,7 +113,7 @@ namespace Tests
             OpenPeople();
             DataGridViewEx grid = (DataGridViewEx)Grid;
             grid.ClearSelection();
-            grid.Refresh();
+            grid.Refresh(); // Mono marks rows Displayed only once they are painted
             grid.Suspended = true;
             grid.Rows[1].Selected = true;
             grid.Rows[1].Selected = false;
