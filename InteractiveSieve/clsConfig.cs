@@ -131,13 +131,11 @@ namespace InteractiveSieve
 
                 string version = xmlDoc.DocumentElement.Attributes[tag_version].Value;
 
-                string value1 = xmlDoc.DocumentElement.Attributes[tag_fieldSeparator].Value;
                 // Only the first character of the attribute is used; an empty attribute throws and
                 // aborts the rest of the load.
-                _fieldSeparator = value1[0];
+                _fieldSeparator = xmlDoc.DocumentElement.Attributes[tag_fieldSeparator].Value[0];
 
-                string value2 = xmlDoc.DocumentElement.Attributes[tag_textIndicator].Value;
-                _textIndicator = value2[0];
+                _textIndicator = xmlDoc.DocumentElement.Attributes[tag_textIndicator].Value[0];
 
                 // Reset before the version checks so older files that lack these attributes get
                 // fixed defaults.
@@ -152,23 +150,22 @@ namespace InteractiveSieve
                 }
                 else
                 {
-                    bool value3;
+                    bool headerRowValue;
 
-                    bool ok = Boolean.TryParse(xmlDoc.DocumentElement.Attributes[tag_headerRow].Value, out value3);
+                    bool headerRowOk = Boolean.TryParse(xmlDoc.DocumentElement.Attributes[tag_headerRow].Value, out headerRowValue);
                     // An unparsable value yields false rather than an exception.
-                    _headerRow = ok & value3;
+                    _headerRow = headerRowOk & headerRowValue;
 
                     if (version != "1.1")
                     {
-                        bool value4;
+                        bool automaticValue;
 
-                        bool ok2 = Boolean.TryParse(xmlDoc.DocumentElement.Attributes[tag_automatic].Value, out value4);
-                        _automatic = ok2 & value4;
+                        bool automaticOk = Boolean.TryParse(xmlDoc.DocumentElement.Attributes[tag_automatic].Value, out automaticValue);
+                        _automatic = automaticOk & automaticValue;
 
                         if (version != "1.2")
                         {
-                            string value5 = xmlDoc.DocumentElement.Attributes[tag_ignoreComment].Value;
-                            _ignoreComment = value5;
+                            _ignoreComment = xmlDoc.DocumentElement.Attributes[tag_ignoreComment].Value;
                         }
                     }
                 }
