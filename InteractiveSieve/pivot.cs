@@ -219,7 +219,7 @@ namespace InteractiveSieve
 
         private void frmPivot_Load(object sender, EventArgs e)
         {
-            SortedSet<string> _columnHeader2=new SortedSet<string>();
+            SortedSet<string> _columnHeader=new SortedSet<string>();
             SortedSet<string> _rowHeader=new SortedSet<string>();
             bool bM = false, bN = false;
 
@@ -234,12 +234,12 @@ namespace InteractiveSieve
 
             if (fpc.choice == frmPivotChoice.PivotChoice.matrix)
             {
-                // Outer keys become columns and inner keys become rows, whatever the set names
-                // say. SortedSet keeps both orders stable, so column i always matches the i-th
-                // element when the cells are filled below.
+                // Outer keys become columns and inner keys become rows. SortedSet keeps both
+                // orders stable, so column i always matches the i-th element when the cells are
+                // filled below.
                 foreach (string k1 in pivotTable.Keys)
                 {
-                    if (!_columnHeader2.Contains(k1)) _columnHeader2.Add(k1);
+                    if (!_columnHeader.Contains(k1)) _columnHeader.Add(k1);
                     foreach (string k2 in pivotTable[k1].Keys)
                     {
                         if (!_rowHeader.Contains(k2)) _rowHeader.Add(k2);
@@ -248,7 +248,7 @@ namespace InteractiveSieve
                 bool bProceed=true;
                 // Asks before building very large grids. For example, 150 columns by 70 rows is
                 // 10500 cells and triggers the prompt.
-                if (_columnHeader2.Count * _rowHeader.Count > 10000)
+                if (_columnHeader.Count * _rowHeader.Count > 10000)
                 {
                     DialogResult dr = MessageBox.Show("There are more than 10000 cells in the pivot table, are you sure you want to display it?","Warning",MessageBoxButtons.YesNo);
                     bProceed = (dr == DialogResult.Yes);
@@ -261,7 +261,7 @@ namespace InteractiveSieve
                     dataGridViewPivot.Columns.Add("", "");
                     dataGridViewPivot.Columns[0].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
                     int i = 1;
-                    foreach (string col in _columnHeader2)
+                    foreach (string col in _columnHeader)
                     {
                         // The column Name is the outer key. SetSelected reads it back from here.
                         dataGridViewPivot.Columns.Add(col, col);
@@ -274,7 +274,7 @@ namespace InteractiveSieve
                         dataGridViewPivot.Rows[n].Cells[0].Value = row;
                         dataGridViewPivot.Rows[n].Cells[0].Style.BackColor = Color.LightGray;
                         i = 1;
-                        foreach (string col in _columnHeader2)
+                        foreach (string col in _columnHeader)
                         {
                             // Pairs missing from the table leave the cell null, which exports as
                             // an empty field.
